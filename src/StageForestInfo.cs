@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Forest theme; unlike the other themes it picks itself as the spawner in Awake rather than
-/// OnEnable.
+/// Forest theme; like the other themes it picks itself as the spawner in OnEnable, on every
+/// enable.
 /// </summary>
 public class StageForestInfo : StageInfo
 {
@@ -34,21 +34,20 @@ public class StageForestInfo : StageInfo
 	[SerializeField] private GameObject bossRoseSrc;
 
 	/// <summary>
-	/// Selecting the theme here happens once, at wake time, even while disabled; re-enabling it
-	/// does not reselect it, so another theme enabled later stays the spawner.
+	/// Registration with BuildingManager is left to OnEnable, so only an enabled theme is selected.
 	/// </summary>
 	private void Awake()
 	{
 		Instance = this;
-		// Requires BuildingManager.Instance to be set before this Awake runs, or this line throws.
-		BuildingManager.Instance.selectStageInfo = this;
 	}
 
 	/// <summary>
-	/// Only the background colour is reapplied on each enable.
+	/// Every enable makes this theme the spawner again and reapplies its background colour.
 	/// </summary>
 	private void OnEnable()
 	{
+		// Requires BuildingManager.Instance to be set before this OnEnable runs, or this line throws.
+		BuildingManager.Instance.selectStageInfo = this;
 		Camera.main.backgroundColor = bgColor;
 	}
 
@@ -132,12 +131,11 @@ public class StageForestInfo : StageInfo
 	}
 
 	/// <summary>
-	/// The first and second special tiers both spawn the slime; the flower only comes at the third
-	/// tier.
+	/// The specials come in the order of their prefabs: the mushroom, the slime, then the flower.
 	/// </summary>
 	public override void SpawnFirstSpecial()
 	{
-		var o = Instantiate(slimeSrc, new Vector3(0, PlayerController.Instance.transform.position.y + 16, 0), Quaternion.identity);
+		var o = Instantiate(mushroomSrc, new Vector3(0, PlayerController.Instance.transform.position.y + 16, 0), Quaternion.identity);
 		var building = o.GetComponent<Building>();
 
 		BuildingManager.Instance.AddBuilding(building);
