@@ -26,18 +26,18 @@ public class Vine : MonoBehaviour
     }
 
     /// <summary>
-    /// The offset is 1.0 when the parent's y scale is at least 2, otherwise 0.5. A scale of 1.5
-    /// gives 0.5. The vine needs a parent and a live StageForestInfo.
+    /// The leaf scale is 1.0 when the parent's y scale is at least 2, otherwise 0.5: a parent y
+    /// scale of 1.5 gives 0.5. The vine needs a parent and a live StageForestInfo.
     /// </summary>
     public void ParticlePlay()
     {
-        float addY = 1.0f;
+        float scale = 1.0f;
         if (transform.parent.localScale.y >= 2.0f)
-            addY = 1.0f;
+            scale = 1.0f;
         else
-            addY = 0.5f;
+            scale = 0.5f;
 
-        StageForestInfo.Instance.VineParticle(transform.position, transform.up, addY);
+        StageForestInfo.Instance.VineParticle(transform.position, transform.up, scale);
     }
 
     /// <summary>
