@@ -102,9 +102,9 @@ public class StageSkyInfo : StageInfo
     /// </summary>
     public override void SpawnFirstNormal()
     {
-        GameObject newObj01 = Instantiate(cloud01Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
-        Building newBuilding01 = newObj01.GetComponent<Building>();
-        BuildingManager.Instance.AddBuilding(newBuilding01);
+        GameObject newObj = Instantiate(cloud01Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
+        Building newBuilding = newObj.GetComponent<Building>();
+        BuildingManager.Instance.AddBuilding(newBuilding);
     }
 
     /// <summary>
@@ -113,37 +113,37 @@ public class StageSkyInfo : StageInfo
     /// </summary>
     public override void SpawnFirstSpecial()
     {
-        GameObject newObj01 = Instantiate(birdSrc, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
-        Building newBuilding01 = newObj01.GetComponent<Building>();
-        BuildingManager.Instance.AddBuilding(newBuilding01);
+        GameObject newObj = Instantiate(birdSrc, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
+        Building newBuilding = newObj.GetComponent<Building>();
+        BuildingManager.Instance.AddBuilding(newBuilding);
     }
 
     public override void SpawnSecondNormal()
     {
-        GameObject newObj01 = Instantiate(cloud02Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
-        Building newBuilding01 = newObj01.GetComponent<Building>();
-        BuildingManager.Instance.AddBuilding(newBuilding01);
+        GameObject newObj = Instantiate(cloud02Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
+        Building newBuilding = newObj.GetComponent<Building>();
+        BuildingManager.Instance.AddBuilding(newBuilding);
     }
 
     public override void SpawnSecondSpecial()
     {
-        GameObject newObj01 = Instantiate(wingSlimeSrc, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
-        Building newBuilding01 = newObj01.GetComponent<Building>();
-        BuildingManager.Instance.AddBuilding(newBuilding01);
+        GameObject newObj = Instantiate(wingSlimeSrc, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
+        Building newBuilding = newObj.GetComponent<Building>();
+        BuildingManager.Instance.AddBuilding(newBuilding);
     }
 
     public override void SpawnThirdNormal()
     {
-        GameObject newObj01 = Instantiate(cloud03Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
-        Building newBuilding01 = newObj01.GetComponent<Building>();
-        BuildingManager.Instance.AddBuilding(newBuilding01);
+        GameObject newObj = Instantiate(cloud03Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
+        Building newBuilding = newObj.GetComponent<Building>();
+        BuildingManager.Instance.AddBuilding(newBuilding);
     }
 
     public override void SpawnThirdSpecial()
     {
-        GameObject newObj01 = Instantiate(rocketSrc, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
-        Building newBuilding01 = newObj01.GetComponent<Building>();
-        BuildingManager.Instance.AddBuilding(newBuilding01);
+        GameObject newObj = Instantiate(rocketSrc, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
+        Building newBuilding = newObj.GetComponent<Building>();
+        BuildingManager.Instance.AddBuilding(newBuilding);
     }
 
     /// <summary>
@@ -151,8 +151,8 @@ public class StageSkyInfo : StageInfo
     /// </summary>
     public override void SpawnBoss()
     {
-        GameObject newObj01 = Instantiate(bossSrc, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
-        Building newBuilding01 = newObj01.GetComponent<Building>();
-        BuildingManager.Instance.AddBuilding(newBuilding01);
+        GameObject newObj = Instantiate(bossSrc, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
+        Building newBuilding = newObj.GetComponent<Building>();
+        BuildingManager.Instance.AddBuilding(newBuilding);
     }
 }

@@ -100,50 +100,50 @@ public class StageSteamPunkInfo : StageInfo
     /// </summary>
     public override void SpawnFirstNormal()
     {
-        GameObject newObj01 = Instantiate(level01Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
-        Building newBuilding01 = newObj01.GetComponent<Building>();
-        BuildingManager.Instance.AddBuilding(newBuilding01);
+        GameObject newObj = Instantiate(level01Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
+        Building newBuilding = newObj.GetComponent<Building>();
+        BuildingManager.Instance.AddBuilding(newBuilding);
     }
 
     public override void SpawnFirstSpecial()
     {
-        GameObject newObj01 = Instantiate(type01Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
-        Building newBuilding01 = newObj01.GetComponent<Building>();
-        BuildingManager.Instance.AddBuilding(newBuilding01);
+        GameObject newObj = Instantiate(type01Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
+        Building newBuilding = newObj.GetComponent<Building>();
+        BuildingManager.Instance.AddBuilding(newBuilding);
     }
 
     public override void SpawnSecondNormal()
     {
-        GameObject newObj01 = Instantiate(level02Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
-        Building newBuilding01 = newObj01.GetComponent<Building>();
-        BuildingManager.Instance.AddBuilding(newBuilding01);
+        GameObject newObj = Instantiate(level02Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
+        Building newBuilding = newObj.GetComponent<Building>();
+        BuildingManager.Instance.AddBuilding(newBuilding);
     }
 
     public override void SpawnSecondSpecial()
     {
-        GameObject newObj01 = Instantiate(type02Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
-        Building newBuilding01 = newObj01.GetComponent<Building>();
-        BuildingManager.Instance.AddBuilding(newBuilding01);
+        GameObject newObj = Instantiate(type02Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
+        Building newBuilding = newObj.GetComponent<Building>();
+        BuildingManager.Instance.AddBuilding(newBuilding);
     }
 
     public override void SpawnThirdNormal()
     {
-        GameObject newObj01 = Instantiate(level03Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
-        Building newBuilding01 = newObj01.GetComponent<Building>();
-        BuildingManager.Instance.AddBuilding(newBuilding01);
+        GameObject newObj = Instantiate(level03Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
+        Building newBuilding = newObj.GetComponent<Building>();
+        BuildingManager.Instance.AddBuilding(newBuilding);
     }
 
     public override void SpawnThirdSpecial()
     {
-        GameObject newObj01 = Instantiate(type03Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
-        Building newBuilding01 = newObj01.GetComponent<Building>();
-        BuildingManager.Instance.AddBuilding(newBuilding01);
+        GameObject newObj = Instantiate(type03Src, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
+        Building newBuilding = newObj.GetComponent<Building>();
+        BuildingManager.Instance.AddBuilding(newBuilding);
     }
 
     public override void SpawnBoss()
     {
-        GameObject newObj01 = Instantiate(bossSrc, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
-        Building newBuilding01 = newObj01.GetComponent<Building>();
-        BuildingManager.Instance.AddBuilding(newBuilding01);
+        GameObject newObj = Instantiate(bossSrc, new Vector3(0, PlayerController.Instance.transform.position.y + 16), Quaternion.identity);
+        Building newBuilding = newObj.GetComponent<Building>();
+        BuildingManager.Instance.AddBuilding(newBuilding);
     }
 }
